@@ -6,6 +6,7 @@ public class Define {
 		FREE,		// 無料版(広告あり)
 		PAYMENT,	// 有料版(広告なし)
 		LITE,		// 軽量版(広告あり)
+		NONE,		// 指定なし
 	}
 	public static APP_TYPE app_type;
 	public const bool unlockAllStage = false;

@@ -228,8 +228,9 @@ public class TitleScript : MonoBehaviour {
 		mySound.playSEBtnCommon();
 
 		MyDebug.Log("actionStart");
-		// The select page is not saved here, unlike going back.
 		pageId=1;//select
+		PlayerPrefs.SetInt("prefKeyTitlePageSelect",1);
+		PlayerPrefs.Save();
 		
 		setPanel();
 		
