@@ -18,6 +18,7 @@ public class UIWidget : MonoBehaviour
 	public class AnchorPoint
 	{
 		public int absolute;
+		public override string ToString() { return "absolute " + absolute; }
 	}
 
 	public Color color = new Color(1, 1, 1);

@@ -21,7 +21,7 @@ namespace UnityEngine
 			public IEnumerator routine;
 		}
 
-		internal static List<GameObject> objects = new List<GameObject>();
+		public static List<GameObject> objects = new List<GameObject>();
 		internal static List<Timer> timers = new List<Timer>();
 		internal static string pendingLevel;
 

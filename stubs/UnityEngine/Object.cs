@@ -68,7 +68,8 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public readonly Transform transform;
 		internal List<Component> components = new List<Component>();
-		internal bool activeSelf = true, persistent, asset;
+		internal bool persistent, asset;
+		public bool activeSelf { get; internal set; } = true;
 
 		public GameObject(string name = "New Game Object")
 		{
