@@ -28,6 +28,11 @@ public class iTween : MonoBehaviour
 		iTween tween = target.AddComponent<iTween>();
 		tween.type = type;
 		tween.args = args;
+		if (tween.Arg("delay", 0) <= 0)
+		{
+			tween.begun = true;
+			tween.Begin();
+		}
 	}
 
 	public static void MoveTo(GameObject target, Hashtable args) { Launch(target, "MoveTo", args); }

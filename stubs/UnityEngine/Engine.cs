@@ -213,7 +213,7 @@ namespace UnityEngine
 		{
 			if (prefabs.TryGetValue(path, out GameObject prefab))
 				return prefab;
-			GameObject blank = new GameObject(path);
+			GameObject blank = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
 			Register(path, blank);
 			prefabs.Remove(path);
 			return blank;
@@ -221,7 +221,7 @@ namespace UnityEngine
 
 		public static T Load<T>(string path) where T : Object, new()
 		{
-			return new T { name = path };
+			return new T { name = path.Substring(path.LastIndexOf('/') + 1) };
 		}
 	}
 
