@@ -52,21 +52,26 @@ public class MainTests
 	[Fact]
 	public void PinsGoInsideThePlayfieldTenAtMostAndTrashRemovesTheNewest()
 	{
-		string said = Run(ToMain, "tap 320 400; tap 320 1000; tap 600 400; wait 0.02");
+		string said = Run(ToMain, "tap 320 400; tap 320 631; tap 585 400; wait 0.02");
 		Assert.Single(Main.myPins);
 		Assert.Single(said.Split("sound se_mypin")[1..]);
 		Near(new Vector3(0, -73.6f, -5), Main.myPins[0].transform.position);
-		Then("put Ball 20 -170; wait 0.05; tap 320 180; tap 320 230");
+		Then("put Ball 20 -170; wait 0.05; tap 320 195; tap 320 230");
 		Assert.Equal(2, Main.myPins.Count);
 		Assert.Equal(-170, Main.myPins[0].transform.position.y, 2);
 
 		Run(ToMain);
-		for (int x = 100; x <= 400; x += 30)
+		for (int x = 100; x < 400; x += 30)
 			Then("tap " + x + " 400");
+		GameObject oldest = Main.myPins[9];
+		Then("tap 400 400");
+		Assert.False(oldest);
 		Assert.Equal(10, Main.myPins.Count);
 		Assert.Equal(8, Main.myPins[0].transform.position.x, 2);
 		Assert.Equal(-19, Main.myPins[9].transform.position.x, 2);
+		GameObject newest = Main.myPins[0];
 		Then("click btn_trash");
+		Assert.False(newest);
 		Assert.Equal(9, Main.myPins.Count);
 		Assert.Equal(5, Main.myPins[0].transform.position.x, 2);
 	}
@@ -149,7 +154,7 @@ public class MainTests
 	[Fact]
 	public void ATubeRecordsTheClearAndRidesToTheNextStage()
 	{
-		Run(ToMain, Clear, "enter PipeAtoB Ball; wait 0.02");
+		Assert.Contains("sound se_tube", Run(ToMain, Clear, "enter PipeAtoB Ball; wait 0.02"));
 		Assert.Equal("AB", PlayerPrefs.GetString("prefKeyClearedStage"));
 		Assert.True(Go("TubeAtoB") && Go("TubeAtoD") && !Go("TubeBtoE"));
 		Assert.True(Main.isStageChange);
@@ -226,9 +231,9 @@ public class MainTests
 		PlayerPrefs.SetInt("prefKeyHowManyGames", 3);
 		Assert.True(due());
 		Define.howManyCallAdmobInterstitial = 5;
-		PlayerPrefs.SetString("prefKeyLastInterstitialDate", ago(10));
+		PlayerPrefs.SetString("prefKeyLastInterstitialDate", ago(62));
 		Assert.False(due());
-		PlayerPrefs.SetString("prefKeyLastInterstitialDate", ago(70));
+		PlayerPrefs.SetString("prefKeyLastInterstitialDate", ago(66));
 		Assert.True(due());
 		Assert.Equal(5, Define.howManyCallAdmobInterstitial);
 		PlayerPrefs.SetString("prefKeyLastInterstitialDate", ago(3600));
@@ -272,7 +277,9 @@ public class MainTests
 		Assert.Equal(0, Go("Monster_A").transform.localScale.x);
 		Assert.Null(Go("Monster_A/eye_white/eye_close"));
 		Assert.True(Get<PolygonCollider2D>("Monster_A").enabled);
-		Then("wait 5");
+		Then("wait 4.5");
+		Near(new Vector3(-3.3f, -120, 0), Go("Monster_A").transform.localPosition);
+		Then("wait 0.5");
 		Near(new Vector3(-10.6f, -120, 0), Go("Monster_A").transform.localPosition);
 		Then("wait 1.3");
 		Near(Vector3.one, Go("Monster_A").transform.localScale);
@@ -286,7 +293,7 @@ public class MainTests
 			Run(Prefs("prefKeyClearedStage s ACE"), "start; wait 0.1; click Start; click " + letter + "; wait 0.3");
 			foreach (float x in spots)
 			{
-				Then("collide Ball Monster_" + letter + "; wait 1.9");
+				Assert.Contains("sound se_voice_" + letter.ToLower(), Then("collide Ball Monster_" + letter + "; wait 1.9"));
 				Assert.Equal(x, Arg("Monster_" + letter, "MoveTo", "x"));
 			}
 		}
@@ -350,7 +357,7 @@ public class MainTests
 		Assert.Equal(0.7f, bgm.volume);
 		Get<MySound>("mySound").setIsPlayBGM(false);
 		Get<MySound>("mySound").setIsPlaySE(false);
-		Assert.Equal(new[] { 0, 0 }, new[] { PlayerPrefs.GetInt("prefKeySound"), PlayerPrefs.GetInt("prefKeySE") });
+		Assert.Equal(new[] { 0, 0 }, new[] { PlayerPrefs.GetInt("prefKeySound", 5), PlayerPrefs.GetInt("prefKeySE", 5) });
 
 		string said = Run(Prefs("prefKeySound i 0", "prefKeySE i 0"), "start; wait 1; click Start; click A");
 		Assert.DoesNotContain("sound", said);

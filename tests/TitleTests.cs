@@ -12,12 +12,15 @@ public class TitleTests
 	{
 		string free = Run("start; wait 0.1");
 		Assert.Contains("ad: interstitial requested\nscene Title", free);
+		Assert.Equal(1, Define.howManyCallAdmobInterstitial);
 		string paid = Run("build PAYMENT; start; wait 0.1");
 		Assert.DoesNotContain("ad:", paid);
 		Assert.Contains("scene Title", paid);
 
-		// Before the splash answers, a load is noted and a close moves on.
-		Run("start; send AdmobListener AdmobInterstitialLoaded");
+		// A load is noted and a close moves on (the Loading script held before it asks).
+		Run("start");
+		Get<LoadingScript>("MyUI").enabled = false;
+		Then("send AdmobListener AdmobInterstitialLoaded");
 		Assert.True(Get<LoadingScript>("MyUI").isLoadAdmob);
 		Assert.Contains("scene Title", Then("send AdmobListener AdmobInterstitialClosed; wait 0.1"));
 		Then("click Start; click A; wait 0.3; send AdmobListener AdmobInterstitialLoaded");
@@ -65,7 +68,7 @@ public class TitleTests
 		Assert.Equal(1, PlayerPrefs.GetInt("prefKeyTitlePageSelect"));
 
 		// The back key returns from the select page, then quits.
-		Then("key escape");
+		Assert.Contains("sound se_btn_common", Then("key escape"));
 		Assert.NotNull(Go("BasicPanel"));
 		Assert.Equal(0, PlayerPrefs.GetInt("prefKeyTitlePageSelect", 5));
 		Then("click Start; click Back");
