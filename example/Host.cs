@@ -51,7 +51,7 @@ public class Host
 				break;
 			case "press": Touch(w, true); break;
 			case "move": Input.mousePosition = new Vector3(Number(w[1]), Number(w[2]), 0); break;
-			case "release": UICamera.fallThrough.SendMessage("OnPress", false); break;
+			case "release": UICamera.fallThrough?.SendMessage("OnPress", false); break;
 			case "tap": Touch(w, true); Touch(w, false); break;
 			case "click": Click(w[1]); break;
 			case "send": Find(w[1])?.SendMessage(w[2], w.Length > 3 ? w[3] : null); break;
@@ -90,7 +90,7 @@ public class Host
 	static void Touch(string[] w, bool down)
 	{
 		Input.mousePosition = new Vector3(Number(w[1]), Number(w[2]), 0);
-		UICamera.fallThrough.SendMessage("OnPress", down);
+		UICamera.fallThrough?.SendMessage("OnPress", down);
 	}
 
 	/// <summary>An NGUI button: ignored when inactive or its collider is off, else its message.</summary>

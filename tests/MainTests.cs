@@ -333,13 +333,19 @@ public class MainTests
 	}
 
 	[Fact]
-	public void EyesFollowTheBallAndTheMeterFxKeepsToTheCorner()
+	public void EyesFollowTheBall()
 	{
 		Run(ToMain, "put Ball 50 -60; wait 1");
 		Vector3 eye = Go("Eyes/eye").transform.localPosition;
 		Assert.True(eye.x > 0.9f && eye.x <= 1 && Math.Abs(eye.y) < 0.01f);
 		Then("put Ball 10 -100; wait 1");
 		Assert.True(Go("Eyes/eye").transform.localPosition.y < -0.9f);
+	}
+
+	[Fact]
+	public void MeterFxKeepsToTheScreensTopLeftCorner()
+	{
+		Run(ToMain, "put Ball 10 -100; wait 0.05");
 		Near(new Vector3(-26, -100 + 50.8f, -10), Pos("MeterFx"));
 	}
 

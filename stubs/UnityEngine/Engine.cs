@@ -135,7 +135,7 @@ namespace UnityEngine
 		public static float dpi = 320;
 	}
 
-	public enum RuntimePlatform { Android, IPhonePlayer }
+	public enum RuntimePlatform { Android }
 	public enum SystemLanguage { English, Japanese }
 
 	public static class Application

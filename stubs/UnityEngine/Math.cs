@@ -43,7 +43,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles;
 		public static Quaternion identity { get { return new Quaternion(); } }
 		public static Quaternion Euler(Vector3 angles) { return new Quaternion { eulerAngles = angles }; }
-		public static Quaternion Euler(float x, float y, float z) { return Euler(new Vector3(x, y, z)); }
 		public override string ToString() { return eulerAngles.ToString(); }
 	}
 

@@ -1,10 +1,8 @@
 // Stand-in for Unity's object model (Object, GameObject, Component, Transform, MonoBehaviour):
 // written from how the game's scripts and the example call it, not from Unity's sources.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
