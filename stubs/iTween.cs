@@ -29,10 +29,7 @@ public class iTween : MonoBehaviour
 		tween.type = type;
 		tween.args = args;
 		if (tween.Arg("delay", 0) <= 0)
-		{
-			tween.begun = true;
 			tween.Begin();
-		}
 	}
 
 	public static void MoveTo(GameObject target, Hashtable args) { Launch(target, "MoveTo", args); }
@@ -81,6 +78,7 @@ public class iTween : MonoBehaviour
 
 	void Begin()
 	{
+		begun = true;
 		from = to = current;
 		if (type == "MoveTo" || type == "ScaleTo" || type == "RotateTo")
 			to = Args(from);
@@ -102,10 +100,7 @@ public class iTween : MonoBehaviour
 		if (elapsed < delay)
 			return;
 		if (!begun)
-		{
-			begun = true;
 			Begin();
-		}
 		float t = time <= 0 ? 1 : Mathf.Clamp((elapsed - delay) / time, 0, 1);
 		if (type == "ValueTo")
 			gameObject.SendMessage((string)args["onupdate"], from.x + (to.x - from.x) * t);

@@ -204,19 +204,20 @@ namespace UnityEngine
 
 		public static void Register(string path, GameObject prefab)
 		{
-			Engine.objects.Remove(prefab);
-			prefab.asset = true;
-			prefabs[path] = prefab;
+			prefabs[path] = Asset(prefab);
+		}
+
+		/// <summary>Takes an object out of the scene, to be copied by Instantiate.</summary>
+		static GameObject Asset(GameObject go)
+		{
+			Engine.objects.Remove(go);
+			go.asset = true;
+			return go;
 		}
 
 		public static Object Load(string path)
 		{
-			if (prefabs.TryGetValue(path, out GameObject prefab))
-				return prefab;
-			GameObject blank = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
-			Register(path, blank);
-			prefabs.Remove(path);
-			return blank;
+			return prefabs.TryGetValue(path, out GameObject prefab) ? prefab : Asset(new GameObject(path.Substring(path.LastIndexOf('/') + 1)));
 		}
 
 		public static T Load<T>(string path) where T : Object, new()
