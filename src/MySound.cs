@@ -217,9 +217,10 @@ public class MySound : MonoBehaviour {
         playBGM1WaitTimer = 0.5f;
     }
     /// <summary>
-    /// BGM Stop
+    /// BGM Stop, including a start that playBGM1 left pending
     /// </summary>
     public void stopBGM(){
+        playBGM1Wait = false;
    	    GetComponent<AudioSource>().Stop();
     }
 

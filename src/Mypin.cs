@@ -37,7 +37,7 @@ public class Mypin : MonoBehaviour {
 		// sprite.
 		iTween.ScaleFrom(mypin,iTween.Hash("x", 2, "y", 2,  "time", 0.2f, "oncomplete","ChangeSprite", "oncompletetarget", this.gameObject, "oncompleteparams", false));
 
-		if(hit<=0){
+		if(hit==0){
 			mySound.playSEGimmickM();
 			fx = Instantiate(Resources.Load("FX/SmokePS")) as GameObject;
 			fx.transform.position = new Vector3(this.transform.position.x,this.transform.position.y,-5);
