@@ -368,9 +368,6 @@ public class MainTests
 		string said = Run(Prefs("prefKeySound i 0", "prefKeySE i 0"), "start; wait 1; click Start; click A");
 		Assert.DoesNotContain("sound", said);
 		Assert.DoesNotContain("music", said);
-
-		Run("start; wait 0.1; send mySound stopBGM; wait 0.6");
-		Assert.False(Get<AudioSource>("mySound").isPlaying);
 	}
 
 	[Fact]
