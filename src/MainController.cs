@@ -109,7 +109,7 @@ public class MainController : MonoBehaviour
 	{
 		mySound = GameObject.Find("mySound").GetComponent<MySound>();
 
-		string currentClearedStage = PlayerPrefs.GetString("prefKeyTargetStage", "A");
+		string currentClearedStage = PlayerPrefs.GetString(Define.prefKeyTargetStage, "A");
 
 		// 現在のクリア済みステージにリセット
 		currentStage = currentClearedStage;
@@ -143,9 +143,9 @@ public class MainController : MonoBehaviour
 		}
 
 		// Counts app launches; isNextDispAd only offers ads from the third launch on.
-		int howManyGames = PlayerPrefs.GetInt("prefKeyHowManyGames", 0);
+		int howManyGames = PlayerPrefs.GetInt(Define.prefKeyHowManyGames, 0);
 		howManyGames++;
-		PlayerPrefs.SetInt("prefKeyHowManyGames", howManyGames);
+		PlayerPrefs.SetInt(Define.prefKeyHowManyGames, howManyGames);
 		PlayerPrefs.Save();
 	}
 
@@ -207,7 +207,7 @@ public class MainController : MonoBehaviour
 			mySound.muteVolume();
 
 			// メモリ消費量（AdMobの影響？）が多いので、音楽が鳴り、数秒動いたあと、スプラッシュを表示する
-			PlayerPrefs.SetString("prefKeyLastInterstitialDate", System.DateTime.UtcNow.ToString(Define.dateFormat));
+			PlayerPrefs.SetString(Define.prefKeyLastInterstitialDate, System.DateTime.UtcNow.ToString(Define.dateFormat));
 			PlayerPrefs.Save();
 
 			// Android/IOS：AdMob / Amazon：Nothing
@@ -417,11 +417,11 @@ public class MainController : MonoBehaviour
 	{
 		if (Define.app_type == Define.APP_TYPE.FREE)
 		{		
-			int howManyGames = PlayerPrefs.GetInt("prefKeyHowManyGames", 0);
-			if (howManyGames>=3)
+			int howManyGames = PlayerPrefs.GetInt(Define.prefKeyHowManyGames, 0);
+			if (howManyGames>=Define.dispAdCount)
 			{
 				// 広告の最低表示間隔
-				string lastInterstitialDate = PlayerPrefs.GetString("prefKeyLastInterstitialDate", string.Empty);
+				string lastInterstitialDate = PlayerPrefs.GetString(Define.prefKeyLastInterstitialDate, string.Empty);
 
 				Debug.Log("lastInterstitialDate:"+lastInterstitialDate);
 
@@ -436,9 +436,9 @@ public class MainController : MonoBehaviour
 
 				// Ads are at least 65 seconds apart. If the saved date does not parse, it becomes
 				// DateTime.MinValue, so the gap counts as passed.
-				if ((System.DateTime.UtcNow-lastInterstitialDateDt).TotalSeconds >= 65)
+				if ((System.DateTime.UtcNow-lastInterstitialDateDt).TotalSeconds >= Define.dispAdInterval)
 				{
-					if ((System.DateTime.UtcNow-lastInterstitialDateDt).TotalSeconds >= 60 * 60)
+					if ((System.DateTime.UtcNow-lastInterstitialDateDt).TotalSeconds >= Define.howManyCallAdmobInterstitialResetSec)
 					{
 						// 1時間以上経過していたらリセット
 						Define.howManyCallAdmobInterstitial = 0;
@@ -466,12 +466,12 @@ public class MainController : MonoBehaviour
 		nextStage = to;
 
 		// クリアステージ記載
-		string prefKeyClearedStage = PlayerPrefs.GetString("prefKeyClearedStage", "A");
+		string clearedStages = PlayerPrefs.GetString(Define.prefKeyClearedStage, "A");
 		// Adds each stage letter to the cleared string only once.
-		if(prefKeyClearedStage.IndexOf(nextStage) >= 0){}
+		if(clearedStages.IndexOf(nextStage) >= 0){}
 		else{
-			prefKeyClearedStage += nextStage;
-			PlayerPrefs.SetString("prefKeyClearedStage", prefKeyClearedStage);
+			clearedStages += nextStage;
+			PlayerPrefs.SetString(Define.prefKeyClearedStage, clearedStages);
 			PlayerPrefs.Save();
 		}
 		// 表示する広告があるかどうか

@@ -111,7 +111,7 @@ public class MySound : MonoBehaviour {
   void Start() {
         // A missing key counts as 1, so sound and effects are on by default on first launch. Any
         // value above 0 means on.
-        int playerPrefsSound = PlayerPrefs.GetInt("prefKeySound", 1);
+        int playerPrefsSound = PlayerPrefs.GetInt(Define.prefKeySound, 1);
 
         if (playerPrefsSound > 0)
         {
@@ -126,7 +126,7 @@ public class MySound : MonoBehaviour {
         playBGM1();
 
 
-        int playerPrefsSE = PlayerPrefs.GetInt("prefKeySE", 1);
+        int playerPrefsSE = PlayerPrefs.GetInt(Define.prefKeySE, 1);
 
         if (playerPrefsSE > 0)
         {
@@ -181,10 +181,10 @@ public class MySound : MonoBehaviour {
         isPlayBGM = setValue;
         //保存
         if (isPlayBGM){
-            PlayerPrefs.SetInt("prefKeySound", 1);
+            PlayerPrefs.SetInt(Define.prefKeySound, 1);
             PlayerPrefs.Save();
         }else{
-            PlayerPrefs.SetInt("prefKeySound", 0);
+            PlayerPrefs.SetInt(Define.prefKeySound, 0);
             PlayerPrefs.Save();
         }
     }
@@ -193,10 +193,10 @@ public class MySound : MonoBehaviour {
         isPlaySE = setValue;
         //保存
         if (isPlaySE){
-            PlayerPrefs.SetInt("prefKeySE", 1);
+            PlayerPrefs.SetInt(Define.prefKeySE, 1);
             PlayerPrefs.Save();
         }else{
-            PlayerPrefs.SetInt("prefKeySE", 0);
+            PlayerPrefs.SetInt(Define.prefKeySE, 0);
             PlayerPrefs.Save();
         }
     }

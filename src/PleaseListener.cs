@@ -19,7 +19,7 @@ public class PleaseListener : MonoBehaviour {
 	{
 		MyDebug.Log("PleaseNow");
 		// Rating now also sets the never flag, so the request is not shown again.
-		PlayerPrefs.SetInt("prefKeyPleaseNever",1);
+		PlayerPrefs.SetInt(Define.prefKeyPleaseNever,1);
 		PlayerPrefs.Save();
 	}
 	/// <summary>
@@ -32,7 +32,7 @@ public class PleaseListener : MonoBehaviour {
 	public void PleaseNever()
 	{
 		MyDebug.Log("PleaseNever");
-		PlayerPrefs.SetInt("prefKeyPleaseNever",1);
+		PlayerPrefs.SetInt(Define.prefKeyPleaseNever,1);
 		PlayerPrefs.Save();
 	}
 }

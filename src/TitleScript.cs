@@ -63,7 +63,7 @@ public class TitleScript : MonoBehaviour {
 	    }
 
 	    //保存されていたページをセレクトならそこに
-		int g = PlayerPrefs.GetInt("prefKeyTitlePageSelect",0);
+		int g = PlayerPrefs.GetInt(Define.prefKeyTitlePageSelect,0);
 		// Reopens the select page if it was the last saved page.
 		if(g==1){
 			pageId=1;
@@ -91,7 +91,7 @@ public class TitleScript : MonoBehaviour {
 
 
 		//SelectPanel
-		string clearStr = PlayerPrefs.GetString("prefKeyClearedStage","A");
+		string clearStr = PlayerPrefs.GetString(Define.prefKeyClearedStage,"A");
 
 		// Each child's name is a stage letter; a child is unlocked when its letter appears in the
 		// cleared string, which defaults to "A".
@@ -160,17 +160,17 @@ public class TitleScript : MonoBehaviour {
 	/// </summary>
 	public static void pleaseDialogOnTitle(){
 
-		if(PlayerPrefs.GetInt("prefKeyPleaseNever",0)==0){
+		if(PlayerPrefs.GetInt(Define.prefKeyPleaseNever,0)==0){
 
-			int hwMany = PlayerPrefs.GetInt("prefKeyHowManyGames",0);//starts with 0
-			if(hwMany==2){
-				PlayerPrefs.SetString("prefKeyLastPleaseDate",System.DateTime.UtcNow.ToString(Define.dateFormat));
+			int hwMany = PlayerPrefs.GetInt(Define.prefKeyHowManyGames,0);//starts with 0
+			if(hwMany==Define.dispRatingCount){
+				PlayerPrefs.SetString(Define.prefKeyLastPleaseDate,System.DateTime.UtcNow.ToString(Define.dateFormat));
 				PlayerPrefs.Save();
 				MyUtility.KickPlease();
 
-			}else if(hwMany>2){
+			}else if(hwMany>Define.dispRatingCount){
 
-				string lastPleaseSt = PlayerPrefs.GetString("prefKeyLastPleaseDate",null);//なかったらnull
+				string lastPleaseSt = PlayerPrefs.GetString(Define.prefKeyLastPleaseDate,null);//なかったらnull
 				System.DateTime lastPlease;
 				// If parsing fails, lastPlease keeps its default minimum value, so the elapsed
 				// time is huge and the prompt is shown.
@@ -179,7 +179,7 @@ public class TitleScript : MonoBehaviour {
 				if(lastPleaseSt==null || (System.DateTime.UtcNow-lastPlease).TotalMinutes>=MyUtility.getPleaseRateInterval()){
 
 					//save
-					PlayerPrefs.SetString("prefKeyLastPleaseDate",System.DateTime.UtcNow.ToString(Define.dateFormat));
+					PlayerPrefs.SetString(Define.prefKeyLastPleaseDate,System.DateTime.UtcNow.ToString(Define.dateFormat));
 					PlayerPrefs.Save();
 
 					MyUtility.KickPlease();
@@ -199,7 +199,7 @@ public class TitleScript : MonoBehaviour {
 			}else if(pageId==1){
 				mySound.playSEBtnCommon();
 				pageId=0;
-				PlayerPrefs.SetInt("prefKeyTitlePageSelect",0);
+				PlayerPrefs.SetInt(Define.prefKeyTitlePageSelect,0);
 				PlayerPrefs.Save();
 				setPanel();
 			}
@@ -213,7 +213,7 @@ public class TitleScript : MonoBehaviour {
 		// Calls a sound method by name, so each stage letter needs a matching playSEVoice method.
 		mySound.SendMessage("playSEVoice"+target);
 
-		PlayerPrefs.SetString("prefKeyTargetStage",target);
+		PlayerPrefs.SetString(Define.prefKeyTargetStage,target);
 		PlayerPrefs.Save();
 
 		// The 0.2s delay lets the voice start before the scene loads.
@@ -229,7 +229,7 @@ public class TitleScript : MonoBehaviour {
 
 		MyDebug.Log("actionStart");
 		pageId=1;//select
-		PlayerPrefs.SetInt("prefKeyTitlePageSelect",1);
+		PlayerPrefs.SetInt(Define.prefKeyTitlePageSelect,1);
 		PlayerPrefs.Save();
 		
 		setPanel();
@@ -240,7 +240,7 @@ public class TitleScript : MonoBehaviour {
 		mySound.playSEBtnCommon();
 		MyDebug.Log("actionBack");
 		pageId=0;//first
-		PlayerPrefs.SetInt("prefKeyTitlePageSelect",0);
+		PlayerPrefs.SetInt(Define.prefKeyTitlePageSelect,0);
 		PlayerPrefs.Save();
 
 		setPanel();
