@@ -546,11 +546,11 @@ public class MainController : MonoBehaviour
 			NGUITools.SetActive(keyGO, true);
 			NGUITools.SetActive(keyGO2, false);
 		}
-		// MAX_MYPIN_NUM is 10 here, giving ones and tens digits; for 100 the digits are 0, 0, 1.
-		scoreDigit0.spriteName = "num_"+stageScore%MAX_MYPIN_NUM;
-		scoreDigit1.spriteName = "num_"+(stageScore/MAX_MYPIN_NUM)%MAX_MYPIN_NUM;
+		// Ones, tens and hundreds digits; for 100 the digits are 0, 0, 1.
+		scoreDigit0.spriteName = "num_"+stageScore%10;
+		scoreDigit1.spriteName = "num_"+(stageScore/10)%10;
 		scoreDigit2.spriteName = "num_"+(stageScore/100)%100;
-		if (stageScore < MAX_MYPIN_NUM)
+		if (stageScore < 10)
 		{
 			NGUITools.SetActive(scoreDigit0.gameObject, true);
 			NGUITools.SetActive(scoreDigit1.gameObject, false);
