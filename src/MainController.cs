@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 /// <summary>
 /// Drives one stage at a time: camera follow, spring launch, pin placement, score and the tube
@@ -159,8 +158,8 @@ public class MainController : MonoBehaviour
 
 		// Stage names are single capital letters, so 'A' maps to index 0 and 'C' to 2; a name
 		// outside the array's range throws here.
-		int ascii = (int)currentStage[0] - 65;
-		stageKeyOpenScore = stageKeyOpenScores[ascii];
+		int stageIndex = currentStage[0] - 65;
+		stageKeyOpenScore = stageKeyOpenScores[stageIndex];
 		stageScore = 0;
 		scoreChange(0);
 		stageScrollLimit = false;
@@ -333,8 +332,8 @@ public class MainController : MonoBehaviour
 					myPins.RemoveAt(myPins.Count-1);
 				}
 
-				GameObject obj3 = (GameObject) Instantiate(Resources.Load("mypin/mypin"), pos, Quaternion.identity);
-				myPins.Insert(0, obj3);
+				GameObject pin = (GameObject) Instantiate(Resources.Load("mypin/mypin"), pos, Quaternion.identity);
+				myPins.Insert(0, pin);
 
 				mySound.playSEMypin();
 			}
@@ -483,16 +482,9 @@ public class MainController : MonoBehaviour
 		// Each route has a class named Tube<from>to<to> with static courceIndex, mirror and
 		// leftCenterRight; a missing class makes type null and throws.
 		Type type = Type.GetType(targetCourceClass);
-		FieldInfo info = type.GetField("courceIndex");
-		System.Object obj = info.GetValue(null);
-		int idx = (int)obj;
-		tubePoints = Tube.getTube(idx);
-		info = type.GetField("mirror");
-		obj = info.GetValue(null);
-		mirror = (bool)obj;
-		info = type.GetField("leftCenterRight");
-		obj = info.GetValue(null);
-		int lcr = (int)obj;
+		tubePoints = Tube.getTube((int)type.GetField("courceIndex").GetValue(null));
+		mirror = (bool)type.GetField("mirror").GetValue(null);
+		int lcr = (int)type.GetField("leftCenterRight").GetValue(null);
 		// The tube starts on the stage floor, shifted 10 units per lane step from leftCenterRight.
 		tubeFirstPoint = (Vector2.right*(stageOrigin.x + lcr*10f -3.3f)) + Vector2.up*(stageOrigin.y -180f);
 		ball.GetComponent<Rigidbody2D>().isKinematic = true;
