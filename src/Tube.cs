@@ -46,7 +46,7 @@ public class Tube {
 
 		// Quarter arc length is 15 * 2π / 4 ≈ 23.56; at 0.1 spacing that gives 236 steps, each
 		// about 0.0998 units.
-		float quarterRound = curveRadius * 3.1415927f * 2f * 0.25f;
+		float quarterRound = curveRadius * Mathf.PI * 2f * 0.25f;
 		quarterDivideCount = Mathf.CeilToInt(quarterRound / plotLength);
 		curvePlotLength = quarterRound/quarterDivideCount;
 
@@ -60,10 +60,10 @@ public class Tube {
 
 		foreach(string item in itemArray){
 
-			string firstVector = item.Substring(0,1);
+			string direction = item.Substring(0,1);
 			int times = int.Parse(item.Substring(1));
 
-			switch(firstVector){
+			switch(direction){
 				case "D":{
 					// Float accumulation may add one extra point near the end; the end point
 					// itself is left to the next token.
@@ -77,21 +77,21 @@ public class Tube {
 					for(float t=0;t<(basicUnit*times);t+=plotLength){
 						tubes.Add(nowvec  + Vector2.up*t );
 					}
-					nowvec += Vector2.up*basicUnit*(float)times;
+					nowvec += Vector2.up*basicUnit*times;
 					break;
 				}
 				case "R":{
 					for(float t=0;t<(basicUnit*times);t+=plotLength){
 						tubes.Add(nowvec  + Vector2.right*t );
 					}
-					nowvec += Vector2.right*basicUnit*(float)times;
+					nowvec += Vector2.right*basicUnit*times;
 					break;
 				}
 				case "L":{
 					for(float t=0;t<(basicUnit*times);t+=plotLength){
 						tubes.Add(nowvec  - Vector2.right*t );
 					}
-					nowvec -= Vector2.right*basicUnit*(float)times;
+					nowvec -= Vector2.right*basicUnit*times;
 					break;
 				}
 				case "C":{
@@ -103,7 +103,7 @@ public class Tube {
 							// point without duplication.
 							rotateCenter = nowvec - Vector2.right*curveRadius;
 							for(int t=0;t<quarterDivideCount;t++){
-								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(0+Mathf.PI*0.5f*(float)t/(float)quarterDivideCount),Mathf.Sin(0+Mathf.PI*0.5f*(float)t/(float)quarterDivideCount))*curveRadius );
+								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(0+Mathf.PI*0.5f*t/quarterDivideCount),Mathf.Sin(0+Mathf.PI*0.5f*t/quarterDivideCount))*curveRadius );
 							}
 							nowvec = nowvec - Vector2.right*curveRadius + Vector2.up*curveRadius;
 							break;
@@ -111,7 +111,7 @@ public class Tube {
 						case 2:{
 							rotateCenter = nowvec - Vector2.up*curveRadius;
 							for(int t=0;t<quarterDivideCount;t++){
-								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI*0.5f+Mathf.PI*0.5f*(float)t/(float)quarterDivideCount),Mathf.Sin(Mathf.PI*0.5f+Mathf.PI*0.5f*(float)t/(float)quarterDivideCount))*curveRadius );
+								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI*0.5f+Mathf.PI*0.5f*t/quarterDivideCount),Mathf.Sin(Mathf.PI*0.5f+Mathf.PI*0.5f*t/quarterDivideCount))*curveRadius );
 							}
 							nowvec = nowvec - Vector2.right*curveRadius - Vector2.up*curveRadius;
 							break;
@@ -119,7 +119,7 @@ public class Tube {
 						case 3:{
 							rotateCenter = nowvec + Vector2.right*curveRadius;
 							for(int t=0;t<quarterDivideCount;t++){
-								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI+Mathf.PI*0.5f*(float)t/(float)quarterDivideCount),Mathf.Sin(Mathf.PI+Mathf.PI*0.5f*(float)t/(float)quarterDivideCount))*curveRadius );
+								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI+Mathf.PI*0.5f*t/quarterDivideCount),Mathf.Sin(Mathf.PI+Mathf.PI*0.5f*t/quarterDivideCount))*curveRadius );
 							}
 							nowvec = nowvec + Vector2.right*curveRadius - Vector2.up*curveRadius;
 							break;
@@ -127,7 +127,7 @@ public class Tube {
 						case 4:{
 							rotateCenter = nowvec + Vector2.up*curveRadius;
 							for(int t=0;t<quarterDivideCount;t++){
-								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI*1.5f+Mathf.PI*0.5f*(float)t/(float)quarterDivideCount),Mathf.Sin(Mathf.PI*1.5f+Mathf.PI*0.5f*(float)t/(float)quarterDivideCount))*curveRadius );
+								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI*1.5f+Mathf.PI*0.5f*t/quarterDivideCount),Mathf.Sin(Mathf.PI*1.5f+Mathf.PI*0.5f*t/quarterDivideCount))*curveRadius );
 							}
 							nowvec = nowvec + Vector2.right*curveRadius + Vector2.up*curveRadius;
 							break;
@@ -140,7 +140,7 @@ public class Tube {
 						case 1:{
 							rotateCenter = nowvec - Vector2.up*curveRadius;
 							for(int t=0;t<quarterDivideCount;t++){
-								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI*0.5f-Mathf.PI*0.5f*(float)t/(float)quarterDivideCount),Mathf.Sin(Mathf.PI*0.5f-Mathf.PI*0.5f*(float)t/(float)quarterDivideCount))*curveRadius );
+								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI*0.5f-Mathf.PI*0.5f*t/quarterDivideCount),Mathf.Sin(Mathf.PI*0.5f-Mathf.PI*0.5f*t/quarterDivideCount))*curveRadius );
 							}
 							nowvec = nowvec + Vector2.right*curveRadius - Vector2.up*curveRadius;
 							break;
@@ -148,7 +148,7 @@ public class Tube {
 						case 2:{
 							rotateCenter = nowvec + Vector2.right*curveRadius;
 							for(int t=0;t<quarterDivideCount;t++){
-								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI-Mathf.PI*0.5f*(float)t/(float)quarterDivideCount),Mathf.Sin(Mathf.PI-Mathf.PI*0.5f*(float)t/(float)quarterDivideCount))*curveRadius );
+								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI-Mathf.PI*0.5f*t/quarterDivideCount),Mathf.Sin(Mathf.PI-Mathf.PI*0.5f*t/quarterDivideCount))*curveRadius );
 							}
 							nowvec = nowvec + Vector2.right*curveRadius + Vector2.up*curveRadius;
 							break;
@@ -156,7 +156,7 @@ public class Tube {
 						case 3:{
 							rotateCenter = nowvec + Vector2.up*curveRadius;
 							for(int t=0;t<quarterDivideCount;t++){
-								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI*1.5f-Mathf.PI*0.5f*(float)t/(float)quarterDivideCount),Mathf.Sin(Mathf.PI*1.5f-Mathf.PI*0.5f*(float)t/(float)quarterDivideCount))*curveRadius );
+								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(Mathf.PI*1.5f-Mathf.PI*0.5f*t/quarterDivideCount),Mathf.Sin(Mathf.PI*1.5f-Mathf.PI*0.5f*t/quarterDivideCount))*curveRadius );
 							}
 							nowvec = nowvec - Vector2.right*curveRadius + Vector2.up*curveRadius;
 							break;
@@ -164,7 +164,7 @@ public class Tube {
 						case 4:{
 							rotateCenter = nowvec - Vector2.right*curveRadius;
 							for(int t=0;t<quarterDivideCount;t++){
-								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(0-Mathf.PI*0.5f*(float)t/(float)quarterDivideCount),Mathf.Sin(0-Mathf.PI*0.5f*(float)t/(float)quarterDivideCount))*curveRadius );
+								tubes.Add(rotateCenter  + new Vector2(Mathf.Cos(0-Mathf.PI*0.5f*t/quarterDivideCount),Mathf.Sin(0-Mathf.PI*0.5f*t/quarterDivideCount))*curveRadius );
 							}
 							nowvec = nowvec - Vector2.right*curveRadius - Vector2.up*curveRadius;
 							break;
