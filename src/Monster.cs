@@ -146,57 +146,56 @@ public class Monster : MonoBehaviour {
 			eyesClose ();
 
 			//文字の位置とカニの位置でランダムにシェイクの値変更
-			float monsterPosX = Mathf.Abs (Mathf.Abs (this.transform.position.x) - Mathf.Abs (coll.contacts [i].point.x));
-			// These are passed as the x and y amounts of ShakePosition, not as an angle and a
-			// time, despite their names. Only shakeX is used as the rotation angle.
-			float shakeX;
-			float shakeY;
-			float shakeTime;
+			float contactDistanceX = Mathf.Abs (Mathf.Abs (this.transform.position.x) - Mathf.Abs (coll.contacts [i].point.x));
+			// The angle for ShakeRotation and the x and y amounts for ShakePosition.
+			float shakeAngle;
+			float shakeAmountX;
+			float shakeAmountY;
 
 			// The farther the contact is from the monster's x, the wider the angle and the larger
 			// the values passed to ShakePosition. Example: monster at x 1.0 hit at x 4.0 gives
 			// 3.0, which falls in the 30° band.
-			if (monsterPosX <= 2.25f) 
+			if (contactDistanceX <= 2.25f) 
 			{
 
-				shakeX = 15.0f;
-				shakeY = 0.2f;
-				shakeTime = 1.4f;
+				shakeAngle = 15.0f;
+				shakeAmountX = 0.2f;
+				shakeAmountY = 1.4f;
 
-			} else if (monsterPosX > 2.25f && monsterPosX <= 4.50f) 
+			} else if (contactDistanceX > 2.25f && contactDistanceX <= 4.50f) 
 			{
 
-				shakeX = 30.0f;
-				shakeY = 0.6f;
-				shakeTime = 1.0f;
+				shakeAngle = 30.0f;
+				shakeAmountX = 0.6f;
+				shakeAmountY = 1.0f;
 
-			} else if (monsterPosX > 4.5f && monsterPosX <= 6.75f) 
+			} else if (contactDistanceX > 4.5f && contactDistanceX <= 6.75f) 
 			{
 
-				shakeX = 45.0f;
-				shakeY = 1.0f;
-				shakeTime = 0.6f;
+				shakeAngle = 45.0f;
+				shakeAmountX = 1.0f;
+				shakeAmountY = 0.6f;
 
 			} else 
 			{
 
-				shakeX = 60.0f;
-				shakeY = 1.4f;
-				shakeTime = 0.2f;
+				shakeAngle = 60.0f;
+				shakeAmountX = 1.4f;
+				shakeAmountY = 0.2f;
 
 			}
 
 			// Both shakes run for a fixed time (0.2s and 0.5s). Only ShakePosition carries the
 			// oncomplete callback, so the shrink starts after the longer of the two ends.
 			iTween.ShakeRotation(base.gameObject,
-				iTween.Hash("z",  	shakeX,	//shakeの角度を設定する
+				iTween.Hash("z",  	shakeAngle,	//shakeの角度を設定する
 					"time", 0.2f //時間
 				)
 			);
 
 			iTween.ShakePosition(base.gameObject,
-				iTween.Hash("x", 	shakeY,	//左右に揺らします
-					"y", 	shakeTime,	//上下に揺らします
+				iTween.Hash("x", 	shakeAmountX,	//左右に揺らします
+					"y", 	shakeAmountY,	//上下に揺らします
 					"time", 0.5f, //時間
 					"oncompletetarget",base.gameObject, 
 					"oncomplete", "ShakeComplete"
@@ -348,8 +347,8 @@ public class Monster : MonoBehaviour {
         this.gameObject.GetComponent<PolygonCollider2D>().enabled = true;
 
 
-		float A;
-		float B;
+		float posX;
+		float posY;
 		// The monster stays shrunk and in place for this many seconds before it jumps to its new
 		// spot and grows back.
 		float delay = 5.0f;
@@ -357,115 +356,115 @@ public class Monster : MonoBehaviour {
 		// Any name not listed falls through to Z, so a monster with another name uses ZposArr and
 		// its single spot.
 		if(this.gameObject.name == "Monster_A") {
-			A = AposArr[hit].x;
-			B = AposArr[hit].y;
+			posX = AposArr[hit].x;
+			posY = AposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_B") {
-			A = BposArr[hit].x;
-			B = BposArr[hit].y;
+			posX = BposArr[hit].x;
+			posY = BposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_C") {
-			A = CposArr[hit].x;
-			B = CposArr[hit].y;
+			posX = CposArr[hit].x;
+			posY = CposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_D") {
-			A = DposArr[hit].x;
-			B = DposArr[hit].y;
+			posX = DposArr[hit].x;
+			posY = DposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_E") {
-			A = EposArr[hit].x;
-			B = EposArr[hit].y;
+			posX = EposArr[hit].x;
+			posY = EposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_F") {
-			A = FposArr[hit].x;
-			B = FposArr[hit].y;
+			posX = FposArr[hit].x;
+			posY = FposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_G") {
-			A = GposArr[hit].x;
-			B = GposArr[hit].y;
+			posX = GposArr[hit].x;
+			posY = GposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_H") {
-			A = HposArr[hit].x;
-			B = HposArr[hit].y;
+			posX = HposArr[hit].x;
+			posY = HposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_I") {
-			A = IposArr[hit].x;
-			B = IposArr[hit].y;
+			posX = IposArr[hit].x;
+			posY = IposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_J") {
-			A = JposArr[hit].x;
-			B = JposArr[hit].y;
+			posX = JposArr[hit].x;
+			posY = JposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_K") {
-			A = KposArr[hit].x;
-			B = KposArr[hit].y;
+			posX = KposArr[hit].x;
+			posY = KposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_L") {
-			A = LposArr[hit].x;
-			B = LposArr[hit].y;
+			posX = LposArr[hit].x;
+			posY = LposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_M") {
-			A = MposArr[hit].x;
-			B = MposArr[hit].y;
+			posX = MposArr[hit].x;
+			posY = MposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_N") {
-			A = NposArr[hit].x;
-			B = NposArr[hit].y;
+			posX = NposArr[hit].x;
+			posY = NposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_O") {
-			A = OposArr[hit].x;
-			B = OposArr[hit].y;
+			posX = OposArr[hit].x;
+			posY = OposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_P") {
-			A = PposArr[hit].x;
-			B = PposArr[hit].y;
+			posX = PposArr[hit].x;
+			posY = PposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_Q") {
-			A = QposArr[hit].x;
-			B = QposArr[hit].y;
+			posX = QposArr[hit].x;
+			posY = QposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_R") {
-			A = RposArr[hit].x;
-			B = RposArr[hit].y;
+			posX = RposArr[hit].x;
+			posY = RposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_S") {
-			A = SposArr[hit].x;
-			B = SposArr[hit].y;
+			posX = SposArr[hit].x;
+			posY = SposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_T") {
-			A = TposArr[hit].x;
-			B = TposArr[hit].y;
+			posX = TposArr[hit].x;
+			posY = TposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_U") {
-			A = UposArr[hit].x;
-			B = UposArr[hit].y;
+			posX = UposArr[hit].x;
+			posY = UposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_V") {
-			A = VposArr[hit].x;
-			B = VposArr[hit].y;
+			posX = VposArr[hit].x;
+			posY = VposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_W") {
-			A = WposArr[hit].x;
-			B = WposArr[hit].y;
+			posX = WposArr[hit].x;
+			posY = WposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_X") {
-			A = XposArr[hit].x;
-			B = XposArr[hit].y;
+			posX = XposArr[hit].x;
+			posY = XposArr[hit].y;
 
 		} else if(this.gameObject.name == "Monster_Y") {
-			A = YposArr[hit].x;
-			B = YposArr[hit].y;
+			posX = YposArr[hit].x;
+			posY = YposArr[hit].y;
 
 		} else {
-            A = ZposArr[hit].x;
-            B = ZposArr[hit].y;
+            posX = ZposArr[hit].x;
+            posY = ZposArr[hit].y;
 
 		}
 
 
 		// A time of 0 makes the move an instant jump in local space to the chosen spot, taking
 		// effect after the delay.
-		iTween.MoveTo(base.gameObject, iTween.Hash("islocal",true, "delay",delay,"x", A,"y", B,"time", 0.0f));
+		iTween.MoveTo(base.gameObject, iTween.Hash("islocal",true, "delay",delay,"x", posX,"y", posY,"time", 0.0f));
 
 		iTween.RotateTo(base.gameObject, iTween.Hash("delay",delay,"z",-1080, "time",1.2f));
 
