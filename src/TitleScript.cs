@@ -63,9 +63,9 @@ public class TitleScript : MonoBehaviour {
 	    }
 
 	    //保存されていたページをセレクトならそこに
-		int g = PlayerPrefs.GetInt(Define.prefKeyTitlePageSelect,0);
+		int savedPageId = PlayerPrefs.GetInt(Define.prefKeyTitlePageSelect,0);
 		// Reopens the select page if it was the last saved page.
-		if(g==1){
+		if(savedPageId==1){
 			pageId=1;
 		}
 
@@ -162,13 +162,13 @@ public class TitleScript : MonoBehaviour {
 
 		if(PlayerPrefs.GetInt(Define.prefKeyPleaseNever,0)==0){
 
-			int hwMany = PlayerPrefs.GetInt(Define.prefKeyHowManyGames,0);//starts with 0
-			if(hwMany==Define.dispRatingCount){
+			int howManyGames = PlayerPrefs.GetInt(Define.prefKeyHowManyGames,0);//starts with 0
+			if(howManyGames==Define.dispRatingCount){
 				PlayerPrefs.SetString(Define.prefKeyLastPleaseDate,System.DateTime.UtcNow.ToString(Define.dateFormat));
 				PlayerPrefs.Save();
 				MyUtility.KickPlease();
 
-			}else if(hwMany>Define.dispRatingCount){
+			}else if(howManyGames>Define.dispRatingCount){
 
 				string lastPleaseSt = PlayerPrefs.GetString(Define.prefKeyLastPleaseDate,null);//なかったらnull
 				System.DateTime lastPlease;
