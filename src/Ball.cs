@@ -37,13 +37,13 @@ public class Ball : MonoBehaviour {
 	void ChangeSprite(){
 		// Flips on every hard hit, so the sprite alternates Ball1, Ball2, Ball1.
 		hit = ! hit;
-		string SpritePass;
+		string SpritePath;
 		if(hit){
-			SpritePass = "Ball/Ball2";
+			SpritePath = "Ball/Ball2";
 		}else{
-			SpritePass = "Ball/Ball1";
+			SpritePath = "Ball/Ball1";
 		}
-		Sprite MainSprite = Resources.Load<Sprite>(SpritePass);
+		Sprite MainSprite = Resources.Load<Sprite>(SpritePath);
 		MainSpriteRenderer.sprite = MainSprite;
 	}
 }

@@ -18,18 +18,18 @@ public class Eyes : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		float smoothTime = 0.1f;
-		Vector3 temp;
+		Vector3 targetDirection;
 		if (m_LookTarget != null) {
-			temp = (m_LookTarget.transform.position - transform.position);
+			targetDirection = (m_LookTarget.transform.position - transform.position);
 		} else {
 			// With no target the direction eases back to the centre.
-			temp =  Vector2.zero;
+			targetDirection =  Vector2.zero;
 		}
-		temp.Normalize ();
+		targetDirection.Normalize ();
 		// Moves 10% toward the target each frame: 0, 0.1, 0.19, 0.271. The speed depends on frame
 		// rate.
-		m_LookDirection.x = m_LookDirection.x * (1.0f - smoothTime) + temp.x * smoothTime;
-		m_LookDirection.y = m_LookDirection.y * (1.0f - smoothTime) + temp.y * smoothTime;
+		m_LookDirection.x = m_LookDirection.x * (1.0f - smoothTime) + targetDirection.x * smoothTime;
+		m_LookDirection.y = m_LookDirection.y * (1.0f - smoothTime) + targetDirection.y * smoothTime;
 		// The offset never exceeds m_EyeRadius.
 		Eye.transform.localPosition = EyeCentre + m_LookDirection * m_EyeRadius;
 
