@@ -57,7 +57,7 @@ public class Mypin : MonoBehaviour {
 			name = "mypin/mypinNormal"+r.ToString();
 		}
 
-		Sprite sprite = (Sprite)Resources.Load<Sprite>(name);
+		Sprite sprite = Resources.Load<Sprite>(name);
 		MainSpriteRenderer.sprite = sprite;
 	}
 
