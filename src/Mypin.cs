@@ -45,13 +45,13 @@ public class Mypin : MonoBehaviour {
 		}
 	}
 
-	private void ChangeSprite(bool hit)
+	private void ChangeSprite(bool isHit)
 	{
 		// The int overload of Random.Range excludes the upper bound, so r is 1 to 4 and names the
 		// sprite variant.
 		int r = Random.Range(1,5);// 1~4
 		string name;
-		if(hit){
+		if(isHit){
 			name = "mypin/mypinHit"+r.ToString();
 		}else{
 			name = "mypin/mypinNormal"+r.ToString();
