@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>The Main scene: jobs 7 to 22, and the rules under them.</summary>
+/// <summary>The Main scene and the rules under it.</summary>
 public class MainTests
 {
 	const string Clear = "enter slot50 Ball; enter slot30 Ball; enter slot20 Ball; wait 5";

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Launch, title, stage select and rating: jobs 1 to 6 and 23, and the rules under them.</summary>
+/// <summary>Launch, title, stage select and rating, and the rules under them.</summary>
 public class TitleTests
 {
 	[Fact]
