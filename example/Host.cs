@@ -236,8 +236,9 @@ public class Host
 
 	static void BuildMain()
 	{
-		Make("Main Camera").AddComponent<Camera>().orthographicSize = 56.8f;
-		GameObject.Find("Main Camera").transform.position = new Vector3(0, 0, -10);
+		GameObject camera = Make("Main Camera");
+		camera.AddComponent<Camera>().orthographicSize = 56.8f;
+		camera.transform.position = new Vector3(0, 0, -10);
 		MainController main = Make("MainController").AddComponent<MainController>();
 		main.stages = new GameObject[Letters.Length];
 		for (int i = 0; i < Letters.Length; i++)
